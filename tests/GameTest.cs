@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -52,6 +53,24 @@ public abstract class GameTest : IDisposable
         GameObject go = Player.Find(name);
         Assert.True(go, "no object " + name);
         return go;
+    }
+
+    protected static float Alpha(string name)
+    {
+        return Get(name).guiTexture.color.a;
+    }
+
+    /// <summary>
+    /// The scene that the player loaded last.
+    /// </summary>
+    protected string LastScene()
+    {
+        return Output.Split('\n').Last(line => line.StartsWith("scene ")).Substring(6).Trim();
+    }
+
+    protected int Count(string line)
+    {
+        return Output.Split('\n').Count(l => l.Trim() == line);
     }
 
     public void Dispose()
