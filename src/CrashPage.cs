@@ -56,15 +56,17 @@ public class CrashPage : MonoBehaviour {
 			}
 	
 
-				// This runs on every frame while LevelFail.levelFailBool stays true. Each of those
-				// frames restarts both slide-in tweens and schedules another foradd call.
-				if (LevelFail.levelFailBool) {
+				// One failure slides the panels in once and asks for one ad; forpause keeps the
+				// later frames of the same failure out until forCrash has paused the game.
+				if (LevelFail.levelFailBool && !forpause) {
+			forpause = true;
 			print ("creashPage animation ..........");
 
 			iTween.MoveTo (crashUp.gameObject, iTween.Hash ("y", upmainposs.transform.position.y, "time", 1, "delay", 0.01, "easetype", "easeOutExpo"));
 
 			iTween.MoveTo (crashDown.gameObject, iTween.Hash ("y", downmainposs.transform.position.y, "time", 1, "delay", 0.01, "easetype", "easeOutExpo"));
 						Invoke ("foradd", 0.02f);
+						StartCoroutine ("forCrash");
 
 
 				}
@@ -75,6 +77,7 @@ public class CrashPage : MonoBehaviour {
 
 		Time.timeScale = 0;
 		LevelFail.levelFailBool = false;
+		forpause = false;
 
 		}
 		void ButtonsFuntionality (Vector2 position)
@@ -103,8 +106,9 @@ public class CrashPage : MonoBehaviour {
 		IEnumerator forCrash(){
 
 		// WaitForSeconds counts scaled time, so it never finishes while Time.timeScale is 0.
-		yield return new WaitForSeconds(1);
-		Time.timeScale = 0;
+		// 1.02 s lets the slide (a 0.01 s delay, then 1 s) finish before the pause.
+		yield return new WaitForSeconds(1.02f);
+		forcrash();
 	
 					}
 
