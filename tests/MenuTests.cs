@@ -201,23 +201,13 @@ public class MenuTests : GameTest
     {
         GoogleIAB.answerPaidForTest(true);
         Open("MenuPage");
-        Do("click FCBuyBtn1");
-        Assert.Equal(40000, PlayerPrefs.GetInt(GameEnums.TotalMoney));
-        Assert.Equal("true", PlayerPrefs.GetString(GameEnums.Booster));
-        Do("click FCBuyBtn2");
-        Assert.Equal(120000, PlayerPrefs.GetInt(GameEnums.TotalMoney));
-        Assert.Equal("true", PlayerPrefs.GetString(GameEnums.Pro));
-        Do("click FCBuyBtn3");
-        Assert.Equal(420000, PlayerPrefs.GetInt(GameEnums.TotalMoney));
-        Assert.Equal("true", PlayerPrefs.GetString(GameEnums.Super));
-        Do("click FCBuyBtn4");
-        Assert.Equal(1070000, PlayerPrefs.GetInt(GameEnums.TotalMoney));
-        Assert.Equal("true", PlayerPrefs.GetString(GameEnums.Mega));
-        Do("click FCBuyBtn5");
-        Assert.Equal(1070000, PlayerPrefs.GetInt(GameEnums.TotalMoney));
-        Assert.Equal("true", PlayerPrefs.GetString(GameEnums.Noads));
+        string[] flags = { GameEnums.Booster, GameEnums.Pro, GameEnums.Super, GameEnums.Mega, GameEnums.Noads };
+        int[] totals = { 40000, 120000, 420000, 1070000, 1070000 };
         for (int pack = 1; pack <= 5; pack++)
         {
+            Do("click FCBuyBtn" + pack);
+            Assert.Equal(totals[pack - 1], PlayerPrefs.GetInt(GameEnums.TotalMoney));
+            Assert.Equal("true", PlayerPrefs.GetString(flags[pack - 1]));
             Assert.False(Get("FCBuyBtn" + pack).guiTexture.enabled);
         }
 
