@@ -9,7 +9,7 @@ public class FlightTests : GameTest
     [Fact]
     public void FlightMoveTakesOffPitchesAndTurnsOnItsKeys()
     {
-        Open("level1");
+        Player.Start("level1");
         Transform plane = Get("Plane").transform;
         Do("key Space 11");
         Assert.Equal(2, plane.position.z, 3);
@@ -35,7 +35,7 @@ public class FlightTests : GameTest
     [Fact]
     public void OldFlightDrivesOnTheRunwayThenFliesNoseUpAndYaws()
     {
-        Open("FlightMove_old");
+        Player.Start("FlightMove_old");
         FlightMove_old flight = Get("Plane").GetComponent<FlightMove_old>();
         Do("key UpArrow 299");
         Assert.False(flight.isFlightTakeOff);
@@ -63,7 +63,7 @@ public class FlightTests : GameTest
     [Fact]
     public void LightingKeysSetTheDiffuseAndSpecularModes()
     {
-        Open("EVREREL");
+        Player.Start("EVREREL");
         Material material = Get("Lit").renderer.material;
         Do("key X");
         Assert.Equal(2, material.GetFloat("g_diffuseMethod"));
@@ -80,7 +80,7 @@ public class FlightTests : GameTest
     [Fact]
     public void ShadowKeysChangeOpacityWithinZeroToOneAndMoveTheLight()
     {
-        Open("EVREREL");
+        Player.Start("EVREREL");
         Material material = Get("Shadow").renderer.material;
         Do("key M 50");
         Assert.Equal(0.5, material.GetFloat("_Opacity"), 3);
@@ -103,7 +103,7 @@ public class FlightTests : GameTest
     public void NumberKeysLoadTheFirstFiveScenesByBuildIndex()
     {
         string[] scenes = { "MenuPage", "BribeviaLoading", "EVREREL", "FlightMove_old", "GameWinPage" };
-        Open("EVREREL");
+        Player.Start("EVREREL");
         for (int key = 1; key <= 5; key++)
         {
             Do("load EVREREL", "key Alpha" + key);
@@ -114,7 +114,7 @@ public class FlightTests : GameTest
     [Fact]
     public void ArrowsMoveTheObjectAlongItsSides()
     {
-        Open("EVREREL");
+        Player.Start("EVREREL");
         Transform mover = Get("Mover").transform;
         Vector3 start = mover.position;
         Do("key RightArrow 50", "key UpArrow 50");
@@ -128,7 +128,7 @@ public class FlightTests : GameTest
     [Fact]
     public void PlaneKeysTurnItAboutItsRightAndForwardAxes()
     {
-        Open("EVREREL");
+        Player.Start("EVREREL");
         Transform rotator = Get("Rotator").transform;
         Do("key J 25");
         Assert.Equal(45, rotator.localEulerAngles.x, 2);

@@ -32,14 +32,6 @@ public abstract class GameTest : IDisposable
 
     protected string Output { get { return output.ToString(); } }
 
-    /// <summary>
-    /// Loads a scene as the player does and runs the frame its scripts start in.
-    /// </summary>
-    protected static void Open(string scene)
-    {
-        Player.Start(scene);
-    }
-
     protected static void Do(params string[] commands)
     {
         foreach (string command in commands)

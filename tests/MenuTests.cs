@@ -10,7 +10,7 @@ public class MenuTests : GameTest
     public void StartSeedsPrefsHidesUnlockedLocksShowsMoneyAndTheMenuAd()
     {
         PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 3);
-        Open("MenuPage");
+        Player.Start("MenuPage");
 
         Assert.True(PlayerPrefs.HasKey(GameEnums.TotalMoney));
         Assert.Equal(0, PlayerPrefs.GetInt(GameEnums.TotalMoney));
@@ -37,7 +37,7 @@ public class MenuTests : GameTest
     {
         MenuPage.fromlvlsPage = true;
         Do("screen 1920 1080");
-        Open("MenuPage");
+        Player.Start("MenuPage");
         Do("wait 1.5");
         Assert.Equal(1, Alpha("SLTitle"), 3);
         Assert.Null(Player.Find("MenuPlay"));
@@ -54,7 +54,7 @@ public class MenuTests : GameTest
     [Fact]
     public void PanelsOpenAndCloseFromTheirButtons()
     {
-        Open("MenuPage");
+        Player.Start("MenuPage");
         Do("click MenuSet", "wait 1.5");
         Assert.Equal(1, Alpha("Setbox"), 3);
         Do("click SetHome", "wait 1");
@@ -86,7 +86,7 @@ public class MenuTests : GameTest
     [Fact]
     public void LevelListPagesToTheLastPageAndBack()
     {
-        Open("MenuPage");
+        Player.Start("MenuPage");
         Do("click MenuPlay", "wait 1.5");
         for (int page = 1; page <= 3; page++)
         {
@@ -112,7 +112,7 @@ public class MenuTests : GameTest
     public void OnlyAnUnlockedLevelOpensTheUpgradePage()
     {
         PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 2);
-        Open("MenuPage");
+        Player.Start("MenuPage");
         Do("click MenuPlay", "wait 1.5", "click level3", "wait 1.5");
         Assert.Equal(20, MenuPage.currentLevel);
         Assert.Equal(1, Alpha("SLTitle"), 3);
@@ -126,7 +126,7 @@ public class MenuTests : GameTest
     [Fact]
     public void DragonBrowsingShowsEachDragonAndMovesTheCamera()
     {
-        Open("MenuPage");
+        Player.Start("MenuPage");
         Do("click MenuUpg", "wait 1.5", "click UGNextBtn", "wait 1");
         foreach (string name in new[] { "Dragon2Name", "DragonDetails2", "DragonCost2", "DragonBuyBtn1", "UGPrewBtn" })
         {
@@ -153,7 +153,7 @@ public class MenuTests : GameTest
     [Fact]
     public void PlayGoesThroughLoadingToTheChosenLevelAndLockedDragonsDoNotPlay()
     {
-        Open("MenuPage");
+        Player.Start("MenuPage");
         Do("click MenuUpg", "wait 1.5", "click UGNextBtn", "wait 1", "click UGPlaybtn2", "wait 0.1");
         Assert.Equal("MenuPage", LastScene());
 
@@ -168,7 +168,7 @@ public class MenuTests : GameTest
     public void DragonBuysWithEnoughSavedCoinsOnly()
     {
         PlayerPrefs.SetInt(GameEnums.TotalMoney, 20000);
-        Open("MenuPage");
+        Player.Start("MenuPage");
         Do("click MenuUpg", "wait 1.5", "click UGNextBtn", "wait 1", "click UGNextBtn", "wait 1", "click DragonBuyBtn2");
         Assert.Equal(20000, PlayerPrefs.GetInt(GameEnums.TotalMoney));
         Assert.Equal("false", PlayerPrefs.GetString(GameEnums.DragonLock3));
@@ -188,7 +188,7 @@ public class MenuTests : GameTest
     [Fact]
     public void UnpaidStorePackCreditsNothing()
     {
-        Open("MenuPage");
+        Player.Start("MenuPage");
         Do("click FCBuyBtn1");
         Assert.Equal(1, Count("GoogleIAB: purchase of boosterpack not paid"));
         Assert.Equal(0, PlayerPrefs.GetInt(GameEnums.TotalMoney));
@@ -200,7 +200,7 @@ public class MenuTests : GameTest
     public void PaidStorePacksCreditTheirCashAndAreBoughtOnce()
     {
         GoogleIAB.answerPaidForTest(true);
-        Open("MenuPage");
+        Player.Start("MenuPage");
         string[] flags = { GameEnums.Booster, GameEnums.Pro, GameEnums.Super, GameEnums.Mega, GameEnums.Noads };
         int[] totals = { 40000, 120000, 420000, 1070000, 1070000 };
         for (int pack = 1; pack <= 5; pack++)
@@ -219,7 +219,7 @@ public class MenuTests : GameTest
     [Fact]
     public void TapAfterMoreGamesOpensReachesNoPageAndClosesIt()
     {
-        Open("MenuPage");
+        Player.Start("MenuPage");
         Do("click MenuMg");
         Assert.True(IntegerAdsManager.Instance.IsMoreGamesShowing);
 

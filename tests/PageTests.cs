@@ -10,7 +10,7 @@ public class PageTests : GameTest
     public void LoadingLoadsTheNamedSceneAndReportsAnUnknownOne()
     {
         Loading.levelName = "EVREREL";
-        Open("Loading");
+        Player.Start("Loading");
         Assert.Equal("EVREREL", LastScene());
 
         Loading.levelName = "level21";
@@ -23,7 +23,7 @@ public class PageTests : GameTest
     [Fact]
     public void SpinnerCyclesItsDotsTurnsAndFades()
     {
-        Open("BribeviaLoading");
+        Player.Start("BribeviaLoading");
         TextMesh text = Get("loadingTxt").GetComponent<TextMesh>();
         Assert.Equal("Loading.", text.text);
         Assert.Equal(357, Get("BribeviaLoading").transform.localEulerAngles.z, 3);
@@ -51,7 +51,7 @@ public class PageTests : GameTest
         MenuPage.lvlStarsScore = 30;
         AutoCam.revtime = 70;
         MenuPage.currentLevel = 3;
-        Open("LevelCompletPage");
+        Player.Start("LevelCompletPage");
 
         Assert.Equal(5230, PlayerPrefs.GetInt(GameEnums.TotalMoney));
         Assert.Equal(4, MenuPage.currentLevel);
@@ -71,7 +71,7 @@ public class PageTests : GameTest
     public void LevelCompleteButtonsLeadToTheirScenes()
     {
         MenuPage.currentLevel = 3;
-        Open("LevelCompletPage");
+        Player.Start("LevelCompletPage");
         Do("click RetryBtn", "wait 0.1");
         Assert.Equal("level3", LastScene());
 
@@ -95,7 +95,7 @@ public class PageTests : GameTest
         PlayerPrefs.SetInt(GameEnums.TotalMoney, 1000);
         MenuPage.lvlscore = 150;
         MenuPage.currentLevel = 5;
-        Open("LevelFailedPage");
+        Player.Start("LevelFailedPage");
         Assert.Equal(1150, PlayerPrefs.GetInt(GameEnums.TotalMoney));
         Assert.Equal(1, Count("ad: LEVEL_FAIL"));
         Assert.False(Get("lvlScores").activeSelf);
@@ -117,7 +117,7 @@ public class PageTests : GameTest
         PlayerPrefs.SetInt(GameEnums.TotalMoney, 1000);
         MenuPage.lvlscore = 300;
         AutoCam.revtime = 90;
-        Open("GameWinPage");
+        Player.Start("GameWinPage");
         Assert.Equal(1300, PlayerPrefs.GetInt(GameEnums.TotalMoney));
         Assert.Equal("3000", Get("timeBonusScoreTxt").guiText.text);
 
@@ -130,7 +130,7 @@ public class PageTests : GameTest
     public void CrashSlidesThePanelsInOnceShowsOneAdThenPauses()
     {
         MenuPage.currentLevel = 3;
-        Open("level3");
+        Player.Start("level3");
         Get("pageupmainposs").transform.position = new Vector3(0.5f, 0.8f, 0);
         Get("pagedownmainposs").transform.position = new Vector3(0.5f, 0.2f, 0);
         LevelFail.levelFailBool = true;

@@ -41,8 +41,6 @@ namespace UnityEngine
         bool active = true;
         internal readonly List<Component> components = new List<Component>();
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
