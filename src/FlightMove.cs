@@ -61,7 +61,7 @@ public class FlightMove : MonoBehaviour {
 					else if(vertical < 0)
 					{
 						//nose raid for inbetween 
-						if(this.transform.rotation.x >-0.5)
+						if(this.transform.rotation.x < 0.5)
 						{
 							this.transform.Rotate (0.2f,0f,0f);	
 						}
@@ -95,11 +95,11 @@ public class FlightMove : MonoBehaviour {
 
 					if(this.transform.rotation.y > 0.5)
 					{
-						this.transform.Rotate (-0.7f, 1.5f, 0);
+						this.transform.Rotate (-0.7f, -1.5f, 0);
 					}
 					else
 					{
-						this.transform.Rotate (0f, 1.5f, 0.7f);
+						this.transform.Rotate (0f, -1.5f, -0.7f);
 					}
 				}
 	

@@ -24,12 +24,20 @@ public class FlightTests : GameTest
         Assert.InRange(plane.rotation.x, -0.502f, -0.5f);
 
         Do("load level1", "key DownArrow 10");
-        Assert.Equal(2, Get("Plane").transform.localEulerAngles.x, 2);
+        plane = Get("Plane").transform;
+        Assert.Equal(2, plane.localEulerAngles.x, 2);
+        Do("key DownArrow 400");
+        Assert.InRange(plane.rotation.x, 0.5f, 0.502f);
 
         Do("load level1", "key RightArrow");
         Vector3 turn = Get("Plane").transform.localEulerAngles;
         Assert.Equal(1.5, turn.y, 3);
         Assert.Equal(0.7, turn.z, 3);
+
+        Do("load level1", "key LeftArrow");
+        turn = Get("Plane").transform.localEulerAngles;
+        Assert.Equal(358.5, turn.y, 3);
+        Assert.Equal(359.3, turn.z, 3);
     }
 
     [Fact]
