@@ -103,6 +103,7 @@ public class MenuPage : MonoBehaviour
         currentLevel = 20;
         lvlcoins = 0;
         planenumber = 1;
+        planeClickCount = 1;
 		storeBool=false;
 		
 		//To set the level unlocked count
@@ -328,10 +329,10 @@ public class MenuPage : MonoBehaviour
                 }
                 else
                 {
-                    // Reaching 0 is the first page: Prev is hidden and the strip is moved one unit
-                    // right of its current x, e.g. from -1 back to 0.
+                    // Reaching 0 is the first page: Prev is hidden and the strip is moved back to x 0,
+                    // even when a tap lands mid-tween.
                     prewBtn.SetActive(false);
-                    iTween.MoveTo(levels, iTween.Hash("x", (levels.transform.position.x + increase), "time", 0.8f, "easetype", "easeOutExpo"));                  
+                    iTween.MoveTo(levels, iTween.Hash("x", (clickCount * increase), "time", 0.8f, "easetype", "easeOutExpo"));                  
                 }                 
             }
         }
@@ -456,7 +457,8 @@ public class MenuPage : MonoBehaviour
 
     /// <summary>
     /// Steps the upgrade page one dragon to the right, up to index 3. Each index shows only its own
-    /// name, details, cost and buy button, and moves the camera to that dragon's pose.
+    /// name, details, cost and buy button, or its play collider in place of the cost once bought,
+    /// and moves the camera to that dragon's pose.
     /// </summary>
     void DragonsMovingRight()
     {
@@ -477,6 +479,7 @@ public class MenuPage : MonoBehaviour
             dragonBuyBtn1.SetActive(true);
             dragonDetails2.SetActive(true);
             dragonCost2.SetActive(true);
+            if (PlayerPrefs.GetString(GameEnums.DragonLock2) == "true") { dragonCost2.SetActive(false); dragonCollider2.SetActive(true); }
             iTween.MoveTo(cam.gameObject, iTween.Hash("x", cam2poss.transform.position.x, "y", cam2poss.transform.position.y, "z", cam2poss.transform.position.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
             iTween.RotateTo(cam.gameObject, iTween.Hash("x", UPDragon2camposs.x, "y", UPDragon2camposs.y, "z", UPDragon2camposs.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
         }
@@ -488,6 +491,7 @@ public class MenuPage : MonoBehaviour
             dragonBuyBtn2.SetActive(true);
             dragonDetails3.SetActive(true);
             dragonCost3.SetActive(true);
+            if (PlayerPrefs.GetString(GameEnums.DragonLock3) == "true") { dragonCost3.SetActive(false); dragonCollider3.SetActive(true); }
             ugNextBtn.SetActive(false);
             iTween.MoveTo(cam.gameObject, iTween.Hash("x", cam3poss.transform.position.x, "y", cam3poss.transform.position.y, "z", cam3poss.transform.position.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
             iTween.RotateTo(cam.gameObject, iTween.Hash("x", UPDragon3camposs.x, "y", UPDragon3camposs.y, "z", UPDragon3camposs.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
@@ -515,6 +519,7 @@ public class MenuPage : MonoBehaviour
             dragonBuyBtn1.SetActive(true);
             dragonDetails2.SetActive(true);
             dragonCost2.SetActive(true);
+            if (PlayerPrefs.GetString(GameEnums.DragonLock2) == "true") { dragonCost2.SetActive(false); dragonCollider2.SetActive(true); }
             iTween.MoveTo(cam.gameObject, iTween.Hash("x", cam2poss.transform.position.x, "y", cam2poss.transform.position.y, "z", cam2poss.transform.position.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
             iTween.RotateTo(cam.gameObject, iTween.Hash("x", UPDragon2camposs.x, "y", UPDragon2camposs.y, "z", UPDragon2camposs.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
         }

@@ -142,7 +142,9 @@ public class MenuTests : GameTest
         Assert.False(Get("UGNextBtn").activeSelf);
         Assert.Equal(Get("cam3poss").transform.position.x, Get("cam").transform.position.x, 3);
 
-        Do("click UGPrewBtn", "wait 1", "click UGPrewBtn", "wait 1");
+        Do("load MenuPage", "click MenuUpg", "wait 1.5", "click UGNextBtn", "wait 1");
+        Assert.True(Get("Dragon2Name").activeSelf);
+        Do("click UGPrewBtn", "wait 1");
         Assert.True(Get("Dragon1Name").activeSelf);
         Assert.True(Get("UGPlaybtn1").activeSelf);
         Assert.True(Get("UGNextBtn").activeSelf);
@@ -181,6 +183,8 @@ public class MenuTests : GameTest
         Assert.False(Get("DragonCost2").activeSelf);
         Assert.True(Get("UGPlaybtn2").activeSelf);
 
+        Do("click UGNextBtn", "wait 1", "click UGPrewBtn", "wait 1");
+        Assert.False(Get("DragonCost2").activeSelf);
         Do("click UGPlaybtn2", "wait 0.02");
         Assert.Equal("level1", LastScene());
     }
