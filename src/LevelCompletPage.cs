@@ -91,14 +91,14 @@ public class LevelCompletPage : MonoBehaviour {
 	void menuin(){
 		// The background fades to half alpha while the buttons slide in, staggered by their delays
 		// between 0.5 and 0.8 seconds.
-		iTween.FadeTo(GameObject.Find("LCBg").gameObject,iTween.Hash("alpha",0.5,"time",0.8f,"delay",0.5,"easytype","easeInExpo"));
-		iTween.MoveTo(GameObject.Find("lvlScoreObj").gameObject,iTween.Hash("x",lvlScoreBtnMainPos.transform.position.x,"time",0.8f,"delay",0.5,"easytype","easeOutQuart"));
-		iTween.MoveTo(GameObject.Find("HomeBtn").gameObject,iTween.Hash("y",menufootmain.transform.position.y,"time",0.8f,"delay",0.8,"easytype","easeOutQuart"));
-		iTween.MoveTo(GameObject.Find("MoreGames").gameObject,iTween.Hash("y",menufootmain.transform.position.y,"time",0.8f,"delay",0.7,"easytype","easeOutQuart"));
-		iTween.MoveTo(GameObject.Find("RetryBtn").gameObject,iTween.Hash("y",menufootmain.transform.position.y,"time",0.8f,"delay",0.6,"easytype","easeOutQuart"));
-		iTween.MoveTo(GameObject.Find("StoreBtn").gameObject,iTween.Hash("y",menufootmain.transform.position.y,"time",0.8f,"delay",0.6,"easytype","easeOutQuart"));
+		iTween.FadeTo(GameObject.Find("LCBg").gameObject,iTween.Hash("alpha",0.5,"time",0.8f,"delay",0.5,"easetype","easeInExpo"));
+		iTween.MoveTo(GameObject.Find("lvlScoreObj").gameObject,iTween.Hash("x",lvlScoreBtnMainPos.transform.position.x,"time",0.8f,"delay",0.5,"easetype","easeOutQuart"));
+		iTween.MoveTo(GameObject.Find("HomeBtn").gameObject,iTween.Hash("y",menufootmain.transform.position.y,"time",0.8f,"delay",0.8,"easetype","easeOutQuart"));
+		iTween.MoveTo(GameObject.Find("MoreGames").gameObject,iTween.Hash("y",menufootmain.transform.position.y,"time",0.8f,"delay",0.7,"easetype","easeOutQuart"));
+		iTween.MoveTo(GameObject.Find("RetryBtn").gameObject,iTween.Hash("y",menufootmain.transform.position.y,"time",0.8f,"delay",0.6,"easetype","easeOutQuart"));
+		iTween.MoveTo(GameObject.Find("StoreBtn").gameObject,iTween.Hash("y",menufootmain.transform.position.y,"time",0.8f,"delay",0.6,"easetype","easeOutQuart"));
 		// Next slides to a fixed viewport height of 0.25 rather than the footer anchor.
-		iTween.MoveTo(GameObject.Find("NextBtn").gameObject,iTween.Hash("y",0.25f,"time",0.8f,"delay",0.5,"easytype","easeOutQuart"));
+		iTween.MoveTo(GameObject.Find("NextBtn").gameObject,iTween.Hash("y",0.25f,"time",0.8f,"delay",0.5,"easetype","easeOutQuart"));
 	}
 	
 	void Update () {

@@ -67,10 +67,10 @@ public class LevelFailedPage : MonoBehaviour {
 	
 	void menuin(){
 		// Unlike the win screen, the background fades to full alpha.
-		iTween.FadeTo(GameObject.Find("LFBg").gameObject,iTween.Hash("alpha",1,"time",0.8f,"delay",0.5,"easytype","easeInExpo"));
-		iTween.MoveTo(GameObject.Find("HomeBtn").gameObject,iTween.Hash("y",menufootmain.transform.position.y,"time",0.8f,"delay",0.8,"easytype","easeOutQuart"));
-		iTween.MoveTo(GameObject.Find("MoreGames").gameObject,iTween.Hash("y",menufootmain.transform.position.y,"time",0.8f,"delay",0.7,"easytype","easeOutQuart"));
-		iTween.MoveTo(GameObject.Find("RetryBtn").gameObject,iTween.Hash("y",0.25f,"time",0.8f,"delay",0.6,"easytype","easeOutQuart"));
+		iTween.FadeTo(GameObject.Find("LFBg").gameObject,iTween.Hash("alpha",1,"time",0.8f,"delay",0.5,"easetype","easeInExpo"));
+		iTween.MoveTo(GameObject.Find("HomeBtn").gameObject,iTween.Hash("y",menufootmain.transform.position.y,"time",0.8f,"delay",0.8,"easetype","easeOutQuart"));
+		iTween.MoveTo(GameObject.Find("MoreGames").gameObject,iTween.Hash("y",menufootmain.transform.position.y,"time",0.8f,"delay",0.7,"easetype","easeOutQuart"));
+		iTween.MoveTo(GameObject.Find("RetryBtn").gameObject,iTween.Hash("y",0.25f,"time",0.8f,"delay",0.6,"easetype","easeOutQuart"));
 
 		// One second lets the score appear while the buttons are still arriving.
 		Invoke("scoreFun",1);
