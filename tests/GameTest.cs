@@ -21,7 +21,7 @@ public abstract class GameTest : IDisposable
         Engine.Reset();
         GoogleIAB.answerPaidForTest(false);
         MenuPage.lvlscore = MenuPage.lvlStarsScore = MenuPage.totalscore = MenuPage.totalMoney = 0;
-        MenuPage.currentLevel = MenuPage.planeClickCount = MenuPage.planenumber = 1;
+        MenuPage.currentLevel = MenuPage.planenumber = 1;
         MenuPage.fromlvlsPage = MenuPage.fromStorePage = false;
         MenuPage.UnlockAllDragons = new[] { true, false, false, false, false };
         Loading.levelName = null;
