@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 16 to 22: the flight controllers and the lighting demo's scripts, driven by held keys.
+/// The flight controllers and the lighting demo's scripts, driven by held keys.
 /// </summary>
 public class FlightTests : GameTest
 {

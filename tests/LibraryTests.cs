@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 23 to 26: classes that other code creates and calls.
+/// Classes that other code creates and calls.
 /// </summary>
 public class LibraryTests : GameTest
 {

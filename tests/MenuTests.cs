@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 9: the "MenuPage" scene, tapped as a user would.
+/// The "MenuPage" scene, tapped as a user would.
 /// </summary>
 public class MenuTests : GameTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 10 to 15: the loading scenes, the end-of-level pages and the crash page in a level.
+/// The loading scenes, the end-of-level pages and the crash page in a level.
 /// </summary>
 public class PageTests : GameTest
 {
