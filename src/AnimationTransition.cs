@@ -36,7 +36,7 @@ public class AnimationTransition {
 
 		// The interval per frame spreads the whole transition time evenly, e.g. 2.0 s over 10
 		// frames gives 0.2 s per frame.
-		g_commonWallAniSeq.SetAnimationInterval(_transitionTime / (float)g_commonWallAniSeq.GetNumAnimationFrames());
+		g_commonWallAniSeq.SetAnimationInterval(_transitionTime / g_commonWallAniSeq.GetNumAnimationFrames());
 		g_commonWallAniSeq.Update(Time.deltaTime);
 	}
 }

@@ -50,7 +50,6 @@ public class CrashPage : MonoBehaviour {
 		IntegerAdsManager.Instance.ShowAd(GameState.LEVEL_FAIL);
 		}
 	void Update () {
-		Ray ray = cam.ScreenPointToRay(Input.mousePosition);
 		if(Input.GetMouseButtonDown(0)){
 			ButtonsFuntionality(Input.mousePosition);
 			}
@@ -70,7 +69,6 @@ public class CrashPage : MonoBehaviour {
 
 
 				}
-		RaycastHit rayHit;
 		}
 		
 		void forcrash(){

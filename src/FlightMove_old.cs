@@ -69,9 +69,7 @@ public class FlightMove_old : MonoBehaviour {
 				this.rigidbody.useGravity = false;
 
 								onceResetVel = true;
-								Vector3 currentPosValue = this.transform.position;
-				
-								currentPos = currentPosValue;
+								currentPos = this.transform.position;
 								float normalLerpValue = 0.2f; //Normal rotation speed 
 
 

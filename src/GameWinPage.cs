@@ -72,12 +72,9 @@ public class GameWinPage : MonoBehaviour {
 	}
 
 	void Update () {
-		Ray ray = cam.ScreenPointToRay(Input.mousePosition);
 		if(Input.GetMouseButtonDown(0)){
 			ButtonsFuntionality(Input.mousePosition);
 		}
-		
-		RaycastHit rayHit;
 	}
 
 	void ButtonsFuntionality (Vector2 position)

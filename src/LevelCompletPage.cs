@@ -103,7 +103,6 @@ public class LevelCompletPage : MonoBehaviour {
 	
 	void Update () {
 		
-		Ray r = cam.ScreenPointToRay (Input.mousePosition);
 		if(Input.GetMouseButtonDown(0))
 		{
 			ButtonsFuntionality(Input.mousePosition);

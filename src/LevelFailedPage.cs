@@ -84,7 +84,6 @@ public class LevelFailedPage : MonoBehaviour {
 	
 	void Update () {
 		
-		Ray r = cam.ScreenPointToRay (Input.mousePosition);
 		if(Input.GetMouseButtonDown(0))
 		{
 			ButtonsFuntionality(Input.mousePosition);

@@ -245,7 +245,6 @@ public class MenuPage : MonoBehaviour
         if (Input.GetMouseButtonDown(0) && !IntegerAdsManager.Instance.IsMoreGamesShowing)
         {
             clickcontrol(Input.mousePosition);
-            Ray ray = cam.ScreenPointToRay(Input.mousePosition);
         }
 
     }

@@ -93,10 +93,6 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public Ray ScreenPointToRay(Vector3 position)
-        {
-            return new Ray(transform.position, transform.TransformDirection(Vector3.forward));
-        }
     }
 
     public class GUIStyle

@@ -151,21 +151,6 @@ namespace UnityEngine
         }
     }
 
-    public struct Ray
-    {
-        public Vector3 origin, direction;
-
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            this.origin = origin;
-            this.direction = direction;
-        }
-    }
-
-    public struct RaycastHit
-    {
-    }
-
     public static class Mathf
     {
         public static float Clamp01(float value)
