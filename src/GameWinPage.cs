@@ -63,10 +63,10 @@ public class GameWinPage : MonoBehaviour {
 		
 		// The staggered delays bring the score and background in at 0.5 s, MoreGames at 0.7 s and
 		// Home at 0.8 s.
-		iTween.MoveTo (GameObject.Find ("lvlScoreObj").gameObject, iTween.Hash ("x", gmScoreBtnMainPos.transform.position.x, "time", 0.8f, "delay", 0.5, "easytype", "easeOutQuart"));
-		iTween.FadeTo (GameObject.Find ("GWBg").gameObject, iTween.Hash ("alpha", 1, "time", 0.8f, "delay", 0.5, "easytype", "easeInExpo"));
-				iTween.MoveTo (GameObject.Find ("HomeBtn").gameObject, iTween.Hash ("y", menufootmain.transform.position.y, "time", 0.8f, "delay", 0.8, "easytype", "easeOutQuart"));
-				iTween.MoveTo (GameObject.Find ("MoreGames").gameObject, iTween.Hash ("y", menufootmain.transform.position.y, "time", 0.8f, "delay", 0.7, "easytype", "easeOutQuart"));
+		iTween.MoveTo (GameObject.Find ("lvlScoreObj").gameObject, iTween.Hash ("x", gmScoreBtnMainPos.transform.position.x, "time", 0.8f, "delay", 0.5, "easetype", "easeOutQuart"));
+		iTween.FadeTo (GameObject.Find ("GWBg").gameObject, iTween.Hash ("alpha", 1, "time", 0.8f, "delay", 0.5, "easetype", "easeInExpo"));
+				iTween.MoveTo (GameObject.Find ("HomeBtn").gameObject, iTween.Hash ("y", menufootmain.transform.position.y, "time", 0.8f, "delay", 0.8, "easetype", "easeOutQuart"));
+				iTween.MoveTo (GameObject.Find ("MoreGames").gameObject, iTween.Hash ("y", menufootmain.transform.position.y, "time", 0.8f, "delay", 0.7, "easetype", "easeOutQuart"));
 		
 
 	}

@@ -277,7 +277,7 @@ public class MenuPage : MonoBehaviour
             menuin();
             // GUITexture positions are in viewport units, so y 1.2 moves the money display above
             // the visible area and 0.92 brings it back just below the top.
-            iTween.MoveTo(GameObject.Find("UGMoney").gameObject, iTween.Hash("y", 1.2f, "time", 0.2f, "delay", 0.2f, "easytype", "easeOutQuart"));
+            iTween.MoveTo(GameObject.Find("UGMoney").gameObject, iTween.Hash("y", 1.2f, "time", 0.2f, "delay", 0.2f, "easetype", "easeOutQuart"));
         }
 
         if (GameObject.Find("MenuStore").guiTexture.GetScreenRect().Contains(position))
@@ -285,7 +285,7 @@ public class MenuPage : MonoBehaviour
             storeBool =true;
             buyCashIn();
             menuout();
-            iTween.MoveTo(GameObject.Find("UGMoney").gameObject, iTween.Hash("y", 0.92f, "time", 0.8f, "delay", 0.7f, "easytype", "easeOutQuart"));
+            iTween.MoveTo(GameObject.Find("UGMoney").gameObject, iTween.Hash("y", 0.92f, "time", 0.8f, "delay", 0.7f, "easetype", "easeOutQuart"));
         }
         if (GameObject.Find("MenuPlay").guiTexture.GetScreenRect().Contains(position))
         {
@@ -377,7 +377,7 @@ public class MenuPage : MonoBehaviour
         {
             UGPageout();
             menuin();
-            iTween.MoveTo(GameObject.Find("UGMoney").gameObject, iTween.Hash("y", 1.2f, "time", 0.2f, "delay", 0.2f, "easytype", "easeOutQuart"));
+            iTween.MoveTo(GameObject.Find("UGMoney").gameObject, iTween.Hash("y", 1.2f, "time", 0.2f, "delay", 0.2f, "easetype", "easeOutQuart"));
         }
 
         if (ugNextBtn.GetComponent<GUITexture>().GetScreenRect().Contains(position))
@@ -479,8 +479,8 @@ public class MenuPage : MonoBehaviour
             dragonDetails2.SetActive(true);
             dragonCost2.SetActive(true);
             if (PlayerPrefs.GetString(GameEnums.DragonLock2) == "true") { dragonCost2.SetActive(false); dragonCollider2.SetActive(true); }
-            iTween.MoveTo(cam.gameObject, iTween.Hash("x", cam2poss.transform.position.x, "y", cam2poss.transform.position.y, "z", cam2poss.transform.position.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
-            iTween.RotateTo(cam.gameObject, iTween.Hash("x", UPDragon2camposs.x, "y", UPDragon2camposs.y, "z", UPDragon2camposs.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
+            iTween.MoveTo(cam.gameObject, iTween.Hash("x", cam2poss.transform.position.x, "y", cam2poss.transform.position.y, "z", cam2poss.transform.position.z, "time", 0.8f, "delay", 0.01f, "easetype", "easeOutExpo"));
+            iTween.RotateTo(cam.gameObject, iTween.Hash("x", UPDragon2camposs.x, "y", UPDragon2camposs.y, "z", UPDragon2camposs.z, "time", 0.8f, "delay", 0.01f, "easetype", "easeOutExpo"));
         }
         // The last dragon: the Next button is hidden here, and DragonsMovingLeft shows it again.
         if (planeClickCount == 3)
@@ -492,8 +492,8 @@ public class MenuPage : MonoBehaviour
             dragonCost3.SetActive(true);
             if (PlayerPrefs.GetString(GameEnums.DragonLock3) == "true") { dragonCost3.SetActive(false); dragonCollider3.SetActive(true); }
             ugNextBtn.SetActive(false);
-            iTween.MoveTo(cam.gameObject, iTween.Hash("x", cam3poss.transform.position.x, "y", cam3poss.transform.position.y, "z", cam3poss.transform.position.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
-            iTween.RotateTo(cam.gameObject, iTween.Hash("x", UPDragon3camposs.x, "y", UPDragon3camposs.y, "z", UPDragon3camposs.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
+            iTween.MoveTo(cam.gameObject, iTween.Hash("x", cam3poss.transform.position.x, "y", cam3poss.transform.position.y, "z", cam3poss.transform.position.z, "time", 0.8f, "delay", 0.01f, "easetype", "easeOutExpo"));
+            iTween.RotateTo(cam.gameObject, iTween.Hash("x", UPDragon3camposs.x, "y", UPDragon3camposs.y, "z", UPDragon3camposs.z, "time", 0.8f, "delay", 0.01f, "easetype", "easeOutExpo"));
         }
         print("nextBtn dragons.....");
     }
@@ -519,8 +519,8 @@ public class MenuPage : MonoBehaviour
             dragonDetails2.SetActive(true);
             dragonCost2.SetActive(true);
             if (PlayerPrefs.GetString(GameEnums.DragonLock2) == "true") { dragonCost2.SetActive(false); dragonCollider2.SetActive(true); }
-            iTween.MoveTo(cam.gameObject, iTween.Hash("x", cam2poss.transform.position.x, "y", cam2poss.transform.position.y, "z", cam2poss.transform.position.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
-            iTween.RotateTo(cam.gameObject, iTween.Hash("x", UPDragon2camposs.x, "y", UPDragon2camposs.y, "z", UPDragon2camposs.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
+            iTween.MoveTo(cam.gameObject, iTween.Hash("x", cam2poss.transform.position.x, "y", cam2poss.transform.position.y, "z", cam2poss.transform.position.z, "time", 0.8f, "delay", 0.01f, "easetype", "easeOutExpo"));
+            iTween.RotateTo(cam.gameObject, iTween.Hash("x", UPDragon2camposs.x, "y", UPDragon2camposs.y, "z", UPDragon2camposs.z, "time", 0.8f, "delay", 0.01f, "easetype", "easeOutExpo"));
         }
         if (planeClickCount == 1)
         {
@@ -529,8 +529,8 @@ public class MenuPage : MonoBehaviour
             dragonCollider1.SetActive(true);
             dragonDetails1.SetActive(true);
             ugPrewBtn.SetActive(false);
-            iTween.MoveTo(cam.gameObject, iTween.Hash("x", cam1poss.transform.position.x, "y", cam1poss.transform.position.y, "z", cam1poss.transform.position.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
-            iTween.RotateTo(cam.gameObject, iTween.Hash("x", UPDragon1camposs.x, "y", UPDragon1camposs.y, "z", UPDragon1camposs.z, "time", 0.8f, "delay", 0.01f, "easytype", "easeOutExpo"));
+            iTween.MoveTo(cam.gameObject, iTween.Hash("x", cam1poss.transform.position.x, "y", cam1poss.transform.position.y, "z", cam1poss.transform.position.z, "time", 0.8f, "delay", 0.01f, "easetype", "easeOutExpo"));
+            iTween.RotateTo(cam.gameObject, iTween.Hash("x", UPDragon1camposs.x, "y", UPDragon1camposs.y, "z", UPDragon1camposs.z, "time", 0.8f, "delay", 0.01f, "easetype", "easeOutExpo"));
         }
     }
 
@@ -543,13 +543,13 @@ public class MenuPage : MonoBehaviour
     {
         menuactive = true;
 
-        iTween.FadeTo(GameObject.Find("MenuTitle").gameObject, iTween.Hash("alpha", 0.5f, "time", 0.8f, "delay", 0.5f, "easytype", "easeInExpo"));
+        iTween.FadeTo(GameObject.Find("MenuTitle").gameObject, iTween.Hash("alpha", 0.5f, "time", 0.8f, "delay", 0.5f, "easetype", "easeInExpo"));
 
-        iTween.MoveTo(GameObject.Find("MenuSet").gameObject, iTween.Hash("y", menufootmain.transform.position.y, "time", 0.8f, "delay", 0.8f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("MenuStore").gameObject, iTween.Hash("y", menufootmain.transform.position.y, "time", 0.8f, "delay", 0.7f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("MenuUpg").gameObject, iTween.Hash("y", menufootmain.transform.position.y, "time", 0.8f, "delay", 0.6f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("MenuMg").gameObject, iTween.Hash("y", menufootmain.transform.position.y, "time", 0.8f, "delay", 0.6f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("MenuPlay").gameObject, iTween.Hash("y", 0.2f, "time", 0.8f, "delay", 0.5f, "easytype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("MenuSet").gameObject, iTween.Hash("y", menufootmain.transform.position.y, "time", 0.8f, "delay", 0.8f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("MenuStore").gameObject, iTween.Hash("y", menufootmain.transform.position.y, "time", 0.8f, "delay", 0.7f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("MenuUpg").gameObject, iTween.Hash("y", menufootmain.transform.position.y, "time", 0.8f, "delay", 0.6f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("MenuMg").gameObject, iTween.Hash("y", menufootmain.transform.position.y, "time", 0.8f, "delay", 0.6f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("MenuPlay").gameObject, iTween.Hash("y", 0.2f, "time", 0.8f, "delay", 0.5f, "easetype", "easeOutQuart"));
 
     }
 
@@ -561,7 +561,7 @@ public class MenuPage : MonoBehaviour
     {
         menuactive = false;
 
-        iTween.FadeTo(GameObject.Find("MenuTitle").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeOutExpo"));
+        iTween.FadeTo(GameObject.Find("MenuTitle").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeOutExpo"));
 
         iTween.MoveTo(GameObject.Find("MenuUpg").gameObject, iTween.Hash("y", menufootdown.transform.position.y, "time", 0.7f, "delay", 0.01f, "easetype", "easeInCubic"));
         iTween.MoveTo(GameObject.Find("MenuSet").gameObject, iTween.Hash("y", menufootdown.transform.position.y, "time", 0.5f, "delay", 0.01f, "easetype", "easeInCubic"));
@@ -573,19 +573,19 @@ public class MenuPage : MonoBehaviour
     void settingsin()
     {
         setingactive = true;
-        iTween.FadeTo(GameObject.Find("SEBlockScreen").gameObject, iTween.Hash("alpha", 0.3, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
-        iTween.FadeTo(GameObject.Find("Setbox").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
-        iTween.MoveTo(GameObject.Find("SetMoreGames").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.7f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("SetHome").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.5f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("SetSoundOn").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.7f, "easytype", "easeOutQuart"));
+        iTween.FadeTo(GameObject.Find("SEBlockScreen").gameObject, iTween.Hash("alpha", 0.3, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
+        iTween.FadeTo(GameObject.Find("Setbox").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
+        iTween.MoveTo(GameObject.Find("SetMoreGames").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.7f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("SetHome").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.5f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("SetSoundOn").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.7f, "easetype", "easeOutQuart"));
 
     }
 
     void settingsout()
     {
         setingactive = false;
-        iTween.FadeTo(GameObject.Find("SEBlockScreen").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
-        iTween.FadeTo(GameObject.Find("Setbox").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("SEBlockScreen").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("Setbox").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
 
         iTween.MoveTo(GameObject.Find("SetHome").gameObject, iTween.Hash("y", settingsbuttonright.transform.position.y, "time", 0.7f, "delay", 0.01f, "easetype", "easeInCubic"));
         iTween.MoveTo(GameObject.Find("SetMoreGames").gameObject, iTween.Hash("y", settingsbuttonright.transform.position.y, "time", 0.5f, "delay", 0.01f, "easetype", "easeInCubic"));
@@ -600,31 +600,31 @@ public class MenuPage : MonoBehaviour
     void buyCashIn()
     {
         setingactive = true;
-        iTween.FadeTo(GameObject.Find("BCTitle").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
-        iTween.FadeTo(GameObject.Find("BCBlockScreen").gameObject, iTween.Hash("alpha", 0.3, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
+        iTween.FadeTo(GameObject.Find("BCTitle").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
+        iTween.FadeTo(GameObject.Find("BCBlockScreen").gameObject, iTween.Hash("alpha", 0.3, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
 
-        iTween.FadeTo(GameObject.Find("BC40").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
-        iTween.FadeTo(GameObject.Find("BC80").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
-        iTween.FadeTo(GameObject.Find("BC30").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
-        iTween.FadeTo(GameObject.Find("BC65").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
-        iTween.FadeTo(GameObject.Find("BCNoads").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
+        iTween.FadeTo(GameObject.Find("BC40").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
+        iTween.FadeTo(GameObject.Find("BC80").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
+        iTween.FadeTo(GameObject.Find("BC30").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
+        iTween.FadeTo(GameObject.Find("BC65").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
+        iTween.FadeTo(GameObject.Find("BCNoads").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
 
-        iTween.MoveTo(GameObject.Find("BCBackBtn").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.5f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("BCBuyBtns").gameObject, iTween.Hash("y", BuyBtnMainPos.transform.position.y, "time", 0.8f, "delay", 0.5f, "easytype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("BCBackBtn").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.5f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("BCBuyBtns").gameObject, iTween.Hash("y", BuyBtnMainPos.transform.position.y, "time", 0.8f, "delay", 0.5f, "easetype", "easeOutQuart"));
 
     }
 
     void buyCashOut()
     {
         setingactive = false;
-        iTween.FadeTo(GameObject.Find("BCTitle").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
-        iTween.FadeTo(GameObject.Find("BCBlockScreen").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("BCTitle").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("BCBlockScreen").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
 
-        iTween.FadeTo(GameObject.Find("BC40").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
-        iTween.FadeTo(GameObject.Find("BC80").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
-        iTween.FadeTo(GameObject.Find("BC30").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
-        iTween.FadeTo(GameObject.Find("BC65").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
-        iTween.FadeTo(GameObject.Find("BCNoads").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("BC40").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("BC80").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("BC30").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("BC65").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("BCNoads").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
         
         iTween.MoveTo(GameObject.Find("BCBackBtn").gameObject, iTween.Hash("y", settingsbuttonright.transform.position.y, "time", 0.7f, "delay", 0.01f, "easetype", "easeInCubic"));
         iTween.MoveTo(GameObject.Find("BCBuyBtns").gameObject, iTween.Hash("y", BuyBtnRightPos.transform.position.y, "time", 0.7f, "delay", 0.01f, "easetype", "easeInCubic"));
@@ -634,19 +634,19 @@ public class MenuPage : MonoBehaviour
     void storein()
     {
         setingactive = true;
-        iTween.FadeTo(GameObject.Find("STBlockScreen").gameObject, iTween.Hash("alpha", 0.3, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
-        iTween.FadeTo(GameObject.Find("StoreBg").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
-        iTween.MoveTo(GameObject.Find("StoreMoreGames").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.7f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("StoreHome").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.5f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("BuyBtns").gameObject, iTween.Hash("y", BuyBtnMainPos.transform.position.y, "time", 0.8f, "delay", 0.5f, "easytype", "easeOutQuart"));
+        iTween.FadeTo(GameObject.Find("STBlockScreen").gameObject, iTween.Hash("alpha", 0.3, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
+        iTween.FadeTo(GameObject.Find("StoreBg").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
+        iTween.MoveTo(GameObject.Find("StoreMoreGames").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.7f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("StoreHome").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.5f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("BuyBtns").gameObject, iTween.Hash("y", BuyBtnMainPos.transform.position.y, "time", 0.8f, "delay", 0.5f, "easetype", "easeOutQuart"));
 
     }
 
     void storeout()
     {
         setingactive = false;
-        iTween.FadeTo(GameObject.Find("STBlockScreen").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
-        iTween.FadeTo(GameObject.Find("StoreBg").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("STBlockScreen").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("StoreBg").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
 
         iTween.MoveTo(GameObject.Find("StoreHome").gameObject, iTween.Hash("y", settingsbuttonright.transform.position.y, "time", 0.7f, "delay", 0.01f, "easetype", "easeInCubic"));
         iTween.MoveTo(GameObject.Find("StoreMoreGames").gameObject, iTween.Hash("y", settingsbuttonright.transform.position.y, "time", 0.5f, "delay", 0.01f, "easetype", "easeInCubic"));
@@ -661,19 +661,19 @@ public class MenuPage : MonoBehaviour
     void SLPagein()
     {
         setingactive = true;
-        iTween.FadeTo(GameObject.Find("SLBlockScreen").gameObject, iTween.Hash("alpha", 0.3, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
-        iTween.FadeTo(GameObject.Find("SLTitle").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
-        iTween.MoveTo(GameObject.Find("SLMoreGames").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.7f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("SLHome").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.5f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("Levels").gameObject, iTween.Hash("y", SLButtonsMainPos.transform.position.y, "time", 0.8f, "delay", 0.7f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("NavigationBtn").gameObject, iTween.Hash("y", NavigationBtnMainPos.transform.position.y, "time", 0.8f, "delay", 0.7f, "easytype", "easeOutQuart"));
+        iTween.FadeTo(GameObject.Find("SLBlockScreen").gameObject, iTween.Hash("alpha", 0.3, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
+        iTween.FadeTo(GameObject.Find("SLTitle").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
+        iTween.MoveTo(GameObject.Find("SLMoreGames").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.7f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("SLHome").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.5f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("Levels").gameObject, iTween.Hash("y", SLButtonsMainPos.transform.position.y, "time", 0.8f, "delay", 0.7f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("NavigationBtn").gameObject, iTween.Hash("y", NavigationBtnMainPos.transform.position.y, "time", 0.8f, "delay", 0.7f, "easetype", "easeOutQuart"));
     }
 
     void SLPageout()
     {
         setingactive = false;
-        iTween.FadeTo(GameObject.Find("SLBlockScreen").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
-        iTween.FadeTo(GameObject.Find("SLTitle").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("SLBlockScreen").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("SLTitle").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
 
         iTween.MoveTo(GameObject.Find("SLHome").gameObject, iTween.Hash("y", settingsbuttonright.transform.position.y, "time", 0.7f, "delay", 0.01f, "easetype", "easeInCubic"));
         iTween.MoveTo(GameObject.Find("SLMoreGames").gameObject, iTween.Hash("y", settingsbuttonright.transform.position.y, "time", 0.5f, "delay", 0.01f, "easetype", "easeInCubic"));
@@ -687,21 +687,21 @@ public class MenuPage : MonoBehaviour
     void UGPagein()
     {
         setingactive = true;
-        iTween.FadeTo(GameObject.Find("UGTitle").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easytype", "easeOutExpo"));
+        iTween.FadeTo(GameObject.Find("UGTitle").gameObject, iTween.Hash("alpha", 1, "time", 0.6f, "delay", 0.5f, "easetype", "easeOutExpo"));
 
-        iTween.MoveTo(GameObject.Find("NGBtn").gameObject, iTween.Hash("y", NavigationBtnMainPos.transform.position.y, "time", 0.8f, "delay", 0.7f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("UGMoney").gameObject, iTween.Hash("y", 0.92f, "time", 0.8f, "delay", 0.7f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("UGMoreGames").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.7f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("UGHome").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.5f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("DragonNames").gameObject, iTween.Hash("y", DNameMainPos.transform.position.y, "time", 0.8f, "delay", 0.5f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("DragonHitGUI").gameObject, iTween.Hash("y", DNameMainPos.transform.position.y, "time", 0.8f, "delay", 0.5f, "easytype", "easeOutQuart"));
-        iTween.MoveTo(GameObject.Find("DragonLocks").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.5f, "easytype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("NGBtn").gameObject, iTween.Hash("y", NavigationBtnMainPos.transform.position.y, "time", 0.8f, "delay", 0.7f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("UGMoney").gameObject, iTween.Hash("y", 0.92f, "time", 0.8f, "delay", 0.7f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("UGMoreGames").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.7f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("UGHome").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.5f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("DragonNames").gameObject, iTween.Hash("y", DNameMainPos.transform.position.y, "time", 0.8f, "delay", 0.5f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("DragonHitGUI").gameObject, iTween.Hash("y", DNameMainPos.transform.position.y, "time", 0.8f, "delay", 0.5f, "easetype", "easeOutQuart"));
+        iTween.MoveTo(GameObject.Find("DragonLocks").gameObject, iTween.Hash("y", settingsbuttonmain.transform.position.y, "time", 0.8f, "delay", 0.5f, "easetype", "easeOutQuart"));
 
     }
     void UGPageout()
     {
         setingactive = false;
-        iTween.FadeTo(GameObject.Find("UGTitle").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easytype", "easeInOutQuart"));
+        iTween.FadeTo(GameObject.Find("UGTitle").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01f, "easetype", "easeInOutQuart"));
 
         iTween.MoveTo(GameObject.Find("UGHome").gameObject, iTween.Hash("y", settingsbuttonright.transform.position.y, "time", 0.7f, "delay", 0.01f, "easetype", "easeInCubic"));
         iTween.MoveTo(GameObject.Find("UGMoreGames").gameObject, iTween.Hash("y", settingsbuttonright.transform.position.y, "time", 0.5f, "delay", 0.01f, "easetype", "easeInCubic"));
